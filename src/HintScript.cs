@@ -50,6 +50,7 @@ namespace NewYearName
 		// Use this for initialization
 		void Start () 
 		{
+			SetHintText();
 		}
 
 		// Update is called once per frame

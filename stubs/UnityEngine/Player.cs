@@ -23,6 +23,11 @@ namespace UnityEngine
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
 
+		public static IEnumerable<MonoBehaviour> Scripts
+		{
+			get { return Objects.SelectMany(o => o.Components).OfType<MonoBehaviour>(); }
+		}
+
 		public static string PrefsFile
 		{
 			get { return PlayerPrefs.File; }
@@ -83,7 +88,7 @@ namespace UnityEngine
 		{
 			Frame++;
 			Time.time += Time.deltaTime;
-			List<MonoBehaviour> scripts = Objects.SelectMany(o => o.Components).OfType<MonoBehaviour>().ToList();
+			List<MonoBehaviour> scripts = Scripts.ToList();
 			foreach (MonoBehaviour s in scripts.Where(s => !s.Awoken && s.gameObject.activeInHierarchy))
 			{
 				s.Awoken = true;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Tests
@@ -27,6 +28,24 @@ namespace Tests
 			Load("NYRoom");
 			Assert.Equal(0, ((RectTransform)Obj("UIChangeWide").transform).offsetMin.x);
 			Assert.False(Shown("BGImage"));
+		}
+
+		// R14: the pressed object grows and is restored on the click or at the end of a drag.
+		[Theory]
+		[InlineData("1", false, 1)]
+		[InlineData("1", true, 0)]
+		[InlineData("ItemBoxObj0", false, 0)]
+		[InlineData("ItemBoxObj0", true, 0)]
+		public void APressedButtonGrowsUntilReleased(string name, bool drag, int room)
+		{
+			Room();
+			GameObject button = Obj(name);
+			PointerEventData data = new PointerEventData { pointerPressRaycast = new RaycastResult { gameObject = button } };
+			Player.Step(() => Player.Handler<IPointerDownHandler>(button).OnPointerDown(data));
+			Assert.Equal(1.2f, button.transform.localScale.x);
+			Player.Tap(button, null, drag);
+			Assert.Equal(1f, button.transform.localScale.x);
+			Assert.Equal(room, Saved("NazoFlag0"));
 		}
 	}
 }

@@ -13,8 +13,11 @@ namespace Tests
 		public void NewGameStartsInRoomZeroAfterTheOpeningText()
 		{
 			PlayerPrefs.SetInt(Key("NazoFlag3"), 1);
+			PlayerPrefs.SetInt(Key("FirstTime"), 1);
 			Load("NYTitle");
-			Run("PushMainGameButton", "PushGameStart 1", "PushLoadButton");
+			Run("PushMainGameButton", "PushGameStart 1");
+			Assert.True(Shown("NewGameChuuiObj"));
+			Run("PushLoadButton");
 			Player.Step();
 			Assert.Equal("NYRoom", Player.Scene);
 			Assert.Equal(1, Saved("ResetData"));
@@ -29,7 +32,6 @@ namespace Tests
 			Assert.True(Gui.UIRootObj.activeSelf && Gui.isMove && Gui.isTapStart);
 			Assert.True(Gui.RoomObj[0].activeSelf && Gui.RoomUIObj[0].activeSelf);
 			Assert.Equal(0, Saved("NazoFlag3"));
-			Assert.Equal(1, PlayerPrefs.GetInt(Key("FirstTime"), 0));
 		}
 
 		// R1: continue brings back flags, items and counts.

@@ -35,7 +35,7 @@ namespace Example
 		static void Play(Action command)
 		{
 			string scene = Player.Scene;
-			var before = Commands.Snapshot();
+			Dictionary<GameObject, string[]> before = Commands.Snapshot();
 			command();
 			Player.Run(1);
 			if (Player.Scene != scene)

@@ -26,8 +26,6 @@ namespace Example
 
 		const int RoomCount = 40;
 
-		static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-
 		public static void Register()
 		{
 			Player.Register("NYTitle", BuildTitle);
@@ -167,7 +165,6 @@ namespace Example
 
 		static GameObject Begin()
 		{
-			scripts.Clear();
 			return New("CanvasObj", null);
 		}
 
@@ -175,9 +172,7 @@ namespace Example
 		{
 			GameObject go = New(typeof(T).Name, null);
 			go.AddComponent<AudioSource>();
-			T script = go.AddComponent<T>();
-			scripts.Add(script);
-			return script;
+			return go.AddComponent<T>();
 		}
 
 		// A placeholder object with a blank sprite named after it, and a text.
@@ -216,7 +211,7 @@ namespace Example
 		{
 			string[] s = sizes.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			Dictionary<string, int> size = Enumerable.Range(0, s.Length / 2).ToDictionary(i => s[2 * i], i => int.Parse(s[2 * i + 1]));
-			foreach (MonoBehaviour script in scripts)
+			foreach (MonoBehaviour script in Player.Scripts.ToList())
 			{
 				foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(script) == null))
 				{
@@ -250,7 +245,7 @@ namespace Example
 		{
 			if (typeof(MonoBehaviour).IsAssignableFrom(t))
 			{
-				return scripts.FirstOrDefault(t.IsInstanceOfType);
+				return Player.Scripts.FirstOrDefault(t.IsInstanceOfType);
 			}
 			if (t == typeof(Sprite))
 			{

@@ -110,7 +110,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
+		public bool enabled { get; set; } = true;
 
 		public bool isActiveAndEnabled
 		{

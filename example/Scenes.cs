@@ -116,7 +116,6 @@ namespace Example
 				New("UseImage", slot).SetActive(false);
 			}
 			Effects(New("GetItemImage", front)).SetActive(false);
-			New("TextUiObj", canvas).AddComponent<Text>();
 
 			itemBox.ItemSprite = new[] { new Sprite("Empty") }.Concat(Enumerable.Range(1, 16).Select(i => new Sprite("Item" + i))).ToArray();
 			itemBox.GetItemButtonNum = ItemCodes;

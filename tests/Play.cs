@@ -39,12 +39,17 @@ namespace Tests
 		// NYRoom from the saved values given as "NazoFlag3=1", through the opening text.
 		protected static void Room(params string[] saved)
 		{
+			Save(saved);
+			Load("NYRoom");
+			Run("tap", "tap", "wait 0.6");
+		}
+
+		protected static void Save(params string[] saved)
+		{
 			foreach (string s in saved)
 			{
 				PlayerPrefs.SetInt(Key(s.Split('=')[0]), int.Parse(s.Split('=')[1]));
 			}
-			Load("NYRoom");
-			Run("tap", "tap", "wait 0.6");
 		}
 
 		protected static void Run(params string[] lines)

@@ -12,8 +12,8 @@ namespace Tests
 		[Fact]
 		public void NewGameStartsInRoomZeroAfterTheOpeningText()
 		{
-			PlayerPrefs.SetInt(Key("NazoFlag3"), 1);
-			PlayerPrefs.SetInt(Key("FirstTime"), 1);
+			Save("NazoFlag3=1");
+			Save("FirstTime=1");
 			Load("NYTitle");
 			Run("PushMainGameButton", "PushGameStart 1");
 			Assert.True(Shown("NewGameChuuiObj"));
@@ -38,10 +38,7 @@ namespace Tests
 		[Fact]
 		public void ContinueRestoresTheSavedGame()
 		{
-			foreach (string s in new[] { "NazoFlag0=4", "NazoFlag2=1", "ItemNum16=1", "BoxItemNum1=16", "TapCount=7", "HintCountBak=2", "FirstTime=1" })
-			{
-				PlayerPrefs.SetInt(Key(s.Split('=')[0]), int.Parse(s.Split('=')[1]));
-			}
+			Save("NazoFlag0=4", "NazoFlag2=1", "ItemNum16=1", "BoxItemNum1=16", "TapCount=7", "HintCountBak=2", "FirstTime=1");
 			Load("NYTitle");
 			Assert.True(Shown("ContinueButtonObj"));
 			Run("PushMainGameButton", "PushGameStart 0", "PushLoadButton");

@@ -13,8 +13,8 @@ namespace Tests
 			PlayerPrefs.SetInt("Language", 0);
 			PlayerPrefs.SetInt("PlayBGM", 1);
 			PlayerPrefs.SetInt("Kaizou", 2);
-			PlayerPrefs.SetInt(Key("FirstTimeBak"), 1);
-			PlayerPrefs.SetInt(Key("SavePlayData"), 1);
+			Save("FirstTimeBak=1");
+			Save("SavePlayData=1");
 			Load("NYTitle");
 			Assert.Equal(1.2f, Obj("LanguageButton0").transform.localScale.x);
 			Assert.Equal(1f, Obj("LanguageButton1").transform.localScale.x);
@@ -72,10 +72,7 @@ namespace Tests
 		[Fact]
 		public void SaveSlotCopiesProgressAndLoadsItInTheRoom()
 		{
-			foreach (string s in new[] { "FirstTime=1", "NazoFlag2=1", "ItemNum16=1", "BoxItemNum0=16", "TapCount=9", "HintCount=4" })
-			{
-				PlayerPrefs.SetInt(Key(s.Split('=')[0]), int.Parse(s.Split('=')[1]));
-			}
+			Save("FirstTime=1", "NazoFlag2=1", "ItemNum16=1", "BoxItemNum0=16", "TapCount=9", "HintCount=4");
 			Load("NYTitle");
 			Run("PushSetteiButton", "PushSaveButton");
 			Assert.True(Shown("SaveOKPanelObj"));
@@ -88,8 +85,8 @@ namespace Tests
 			Assert.True(Shown("SetteiMenuObj"));
 			Run("PushSetteiModoruButton");
 			Assert.True(Shown("LoadButtonObj"));
-			PlayerPrefs.SetInt(Key("NazoFlag2"), 0);
-			PlayerPrefs.SetInt(Key("NazoFlagBak2"), 0);
+			Save("NazoFlag2=0");
+			Save("NazoFlagBak2=0");
 			Run("PushMainGameButton", "PushDebugLoad");
 			Assert.Equal(-1, Saved("ResetData"));
 			Assert.True(Shown("LoadGameChuuiObj"));
@@ -107,7 +104,7 @@ namespace Tests
 		[Fact]
 		public void DeleteAllWipesTheSaveAndQuits()
 		{
-			PlayerPrefs.SetInt(Key("FirstTime"), 1);
+			Save("FirstTime=1");
 			Load("NYTitle");
 			Run("PushSetteiButton", "SetDellAll");
 			Assert.True(Shown("DelOKPanelObj"));

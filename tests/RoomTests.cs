@@ -12,8 +12,7 @@ namespace Tests
 		[Fact]
 		public void NewGameStartsInRoomZeroAfterTheOpeningText()
 		{
-			Save("NazoFlag3=1");
-			Save("FirstTime=1");
+			Save("NazoFlag3=1", "FirstTime=1");
 			Load("NYTitle");
 			Run("PushMainGameButton", "PushGameStart 1");
 			Assert.True(Shown("NewGameChuuiObj"));

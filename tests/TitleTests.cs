@@ -13,8 +13,7 @@ namespace Tests
 			PlayerPrefs.SetInt("Language", 0);
 			PlayerPrefs.SetInt("PlayBGM", 1);
 			PlayerPrefs.SetInt("Kaizou", 2);
-			Save("FirstTimeBak=1");
-			Save("SavePlayData=1");
+			Save("FirstTimeBak=1", "SavePlayData=1");
 			Load("NYTitle");
 			Assert.Equal(1.2f, Obj("LanguageButton0").transform.localScale.x);
 			Assert.Equal(1f, Obj("LanguageButton1").transform.localScale.x);
@@ -85,8 +84,7 @@ namespace Tests
 			Assert.True(Shown("SetteiMenuObj"));
 			Run("PushSetteiModoruButton");
 			Assert.True(Shown("LoadButtonObj"));
-			Save("NazoFlag2=0");
-			Save("NazoFlagBak2=0");
+			Save("NazoFlag2=0", "NazoFlagBak2=0");
 			Run("PushMainGameButton", "PushDebugLoad");
 			Assert.Equal(-1, Saved("ResetData"));
 			Assert.True(Shown("LoadGameChuuiObj"));

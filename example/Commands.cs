@@ -62,7 +62,8 @@ namespace Example
 			Player.Log("no handler " + name + (arg == null ? "" : " with an argument") + " in " + Player.Scene);
 		}
 
-		// The active object of that name that a tap can reach, else any object of that name.
+		// The active object of that name that a tap can reach, else any object of that name (for a
+		// handler's argument; a tap on one that doesn't show reaches nothing).
 		public static GameObject Find(string name)
 		{
 			List<GameObject> named = Player.Objects.Where(o => o.name == name).ToList();

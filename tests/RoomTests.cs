@@ -85,6 +85,16 @@ namespace Tests
 			Assert.True(Piece(0, "B").activeSelf);
 		}
 
+		// A tap reaches no button that the room hides.
+		[Fact]
+		public void ATakenItemCantBeTakenAgain()
+		{
+			Room("NazoFlag1=1", "ItemNum16=1", "BoxItemNum0=16");
+			Run("tap -1", "wait 2");
+			Assert.Equal("Empty", Sprite(Obj("ItemBoxObj1").transform.Find("ItemImage").gameObject));
+			Assert.Equal(0, Saved("BoxItemNum1"));
+		}
+
 		[Fact]
 		public void AFullBoxTakesNothing()
 		{

@@ -147,9 +147,15 @@ namespace UnityEngine
 		}
 
 		// A press in one frame and a release in the next, given to the pointer handlers above the
-		// target; a drag ends without a click. A button's click runs with the release.
+		// target; a drag ends without a click. A button's click runs with the release. As the event
+		// system hits nothing inactive, a target that doesn't show gets none: the tap lands on the screen.
 		public static void Tap(GameObject target, Action click = null, bool drag = false)
 		{
+			if (target != null && !target.activeInHierarchy)
+			{
+				Log(target.name + " doesn't show");
+				target = null;
+			}
 			PointerEventData data = new PointerEventData { pointerPressRaycast = new RaycastResult { gameObject = target } };
 			Input.MouseDown = true;
 			Step(() =>

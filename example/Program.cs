@@ -7,15 +7,27 @@ namespace Example
 {
 	/// <summary>
 	/// Starts the title scene and plays one command a line from standard input, printing what each
-	/// changed. An optional argument names the file that keeps the saved preferences.
+	/// changed. Optional arguments: the file that keeps the saved preferences, the platform to play
+	/// as (Android, IPhonePlayer) and "offline" for no network.
 	/// </summary>
 	public static class Program
 	{
 		public static void Main(string[] args)
 		{
-			if (args.Length > 0)
+			foreach (string arg in args)
 			{
-				Player.PrefsFile = args[0];
+				if (arg == "offline")
+				{
+					Player.Reachability = NetworkReachability.NotReachable;
+				}
+				else if (Enum.IsDefined(typeof(RuntimePlatform), arg))
+				{
+					Player.Platform = Enum.Parse<RuntimePlatform>(arg);
+				}
+				else
+				{
+					Player.PrefsFile = arg;
+				}
 			}
 			Scenes.Register();
 			SceneManager.LoadScene("NYTitle");

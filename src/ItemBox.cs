@@ -120,10 +120,10 @@ namespace NewYearName
 	    public void GetItem(int a){
 		    //アイテムボックスが空かどうか
 		    int BoxEmptyNum = -1;
-		    // A free slot is found by its sprite being named "Empty", not by BoxItemNum. Both must
-		    // stay in step through SetBoxItem and DelItemBox.
+		    // A free slot is found by BoxItemNum, which is set at once; the slot's sprite changes
+		    // only when the pick-up animation ends.
 		    for (int i = 0; i <  ItemBoxObj.Length; i++){
-			    if (ItemBoxObj[i].transform.Find("ItemImage").gameObject.GetComponent<Image>().sprite.name == "Empty"){
+			    if (BoxItemNum[i] == 0){
 				    BoxEmptyNum = i;
 				    break;
 			    }
@@ -329,7 +329,7 @@ namespace NewYearName
 	    public bool CheckItemBoxEmpty(){
 		    bool ret = false;
 		    for (int i = 0; i <  ItemBoxObj.Length; i++){
-			    if (ItemBoxObj[i].transform.Find("ItemImage").gameObject.GetComponent<Image>().sprite.name == "Empty"){
+			    if (BoxItemNum[i] == 0){
 				    ret = true;
 				    break;
 			    }

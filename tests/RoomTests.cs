@@ -85,6 +85,19 @@ namespace Tests
 			Assert.True(Piece(0, "B").activeSelf);
 		}
 
+		// An item taken while another one's animation runs needs a slot that is still free.
+		[Fact]
+		public void AnItemTakenDuringAnotherOnesAnimationNeedsAFreeSlot()
+		{
+			Room("NazoFlag0=22", "BoxItemNum0=1", "BoxItemNum1=2", "BoxItemNum2=3", "BoxItemNum3=4");
+			Run("tap -48", "tap -50", "wait 3");
+			Assert.Equal(13, Saved("BoxItemNum4"));
+			Assert.Equal("Item13", Sprite(Obj("ItemBoxObj4").transform.Find("ItemImage").gameObject));
+			Assert.True(Shown("ItemBoxFulObj"));
+			Assert.Equal(0, Saved("ItemNum15"));
+			Assert.True(Button(22, "-50").activeSelf);
+		}
+
 		// A tap reaches no button that the room hides.
 		[Fact]
 		public void ATakenItemCantBeTakenAgain()

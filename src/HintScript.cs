@@ -165,10 +165,11 @@ namespace NewYearName
 			SetHintLevel();
 			HintPanel.SetActive(true);
 			// The panel is switched on before the check and switched off again when there is no
-			// unsolved puzzle.
+			// unsolved puzzle, and tapping comes back as when the panel is closed.
 			if(HintLevel == -1)
 			{
 				HintPanel.SetActive(false);
+				StartCoroutine(CoCloaseHint());
 			}
 			else
 			{

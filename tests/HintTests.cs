@@ -43,6 +43,17 @@ namespace Tests
 			Assert.Equal("1/4", Text("PageText"));
 		}
 
+		// With every puzzle solved no panel opens, and taps count again.
+		[Fact]
+		public void WithEveryPuzzleSolvedNoHintOpensAndTapsStillCount()
+		{
+			Room("NazoFlag3=1", "NazoFlag6=1", "NazoFlag8=1", "NazoFlag10=1", "NazoFlag12=1", "NazoFlag14=1", "NazoFlag17=1",
+				"NazoFlag19=1", "NazoFlag5=1", "NazoFlag26=1", "NazoFlag28=1", "NazoFlag30=1", "NazoFlag32=1");
+			Run("PushHintButton", "wait 0.1", "tap");
+			Assert.False(Shown("HintPanel"));
+			Assert.Equal("Tap : 1", Text("TapText"));
+		}
+
 		// R7 on a phone and R10: the hint goes through the ad, and the stand-in's failed video
 		// shows the notice; closing it lets taps count again.
 		[Theory]

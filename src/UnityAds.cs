@@ -82,11 +82,11 @@ namespace NewYearName
 
 		public void SetAdfuri()
 		{
-			// With no network, the notice shows without trying the video. If no object named
-			// "AdfuriNative" exists, nothing happens.
+			// With no network, the failed-video path runs without trying the video. If no object
+			// named "AdfuriNative" exists, nothing happens.
 			if(Application.internetReachability==NetworkReachability.NotReachable)
 			{
-				NetChuuiObj.SetActive(true);
+				SetNetChuui();
 			}
 			else
 			{

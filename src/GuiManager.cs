@@ -200,25 +200,25 @@ namespace NewYearName
 		}
 
 		/// <summary>
-		/// Splits seconds into h:m:s. For example, t = 3725 gives h = 1, remainder 125, n = 2 and
-		/// ms = 5. Despite its name, ms is whole seconds.
+		/// Splits seconds into h:m:s. For example, t = 3725 gives h = 1, rest 125, min = 2 and
+		/// sec = 5.
 		/// </summary>
 		public void SetTimeText (float t)
 		{
 			int h = (int)(t / 3600);
-			float m = t % 3600;
-			int n = (int)(m / 60);
-			int ms = (int)(m % 60);
+			float rest = t % 3600;
+			int min = (int)(rest / 60);
+			int sec = (int)(rest % 60);
 
 			// Saves only when the whole-second value changes, so PlayerPrefs is written about once
 			// a second rather than every frame.
-			if (OldSec != ms) {
+			if (OldSec != sec) {
 				PlayerPrefs.SetFloat ("TimeCount" + SaveName, TimeCount);
 				PlayerPrefs.SetFloat ("TimeCountBak" + SaveName, TimeCount);
 				if (isDebug) {
-					TimeText.text = "Time " + h.ToString () + ":" + n.ToString () + ":" + ms.ToString ();
+					TimeText.text = "Time " + h.ToString () + ":" + min.ToString () + ":" + sec.ToString ();
 				}
-				OldSec = ms;
+				OldSec = sec;
 			}
 		}
 

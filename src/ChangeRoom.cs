@@ -1115,9 +1115,9 @@ namespace NewYearName
                 // Eased fall: 1.2·t². Lerp clamps at 1, so the object reaches the target at t ≈
                 // 0.913 s and holds there until the loop ends at t = 1 s.
                 tim2 = Mathf.Pow(tim, 2) * 1.2f;
-                Vector3 aa = cointr.transform.position;
-                aa.y = Mathf.Lerp(ToVec.y, ToPos.y, tim2);
-                cointr.transform.position = aa;
+                Vector3 pos = cointr.transform.position;
+                pos.y = Mathf.Lerp(ToVec.y, ToPos.y, tim2);
+                cointr.transform.position = pos;
                 if (tim >= 1.0f) { break; }
                 yield return 0;
             }
@@ -1550,12 +1550,11 @@ namespace NewYearName
                 if (n.name == name)
                 {
                     //エフェクトがあるか検索
-                    Vector3 aaa = new Vector3();
-                    aaa = n.position;
-                    aaa.x = Mathf.Lerp(aaa.x, CanvasCameraObj.transform.position.x, shindo);
-                    aaa.y = Mathf.Lerp(aaa.y, CanvasCameraObj.transform.position.y, shindo);
-                    aaa.z = Mathf.Lerp(aaa.z, CanvasCameraObj.transform.position.z, shindo);
-                    LinkSoundScript.PlayEff(aaa, Effnum, 3.0f, scale);
+                    Vector3 pos = n.position;
+                    pos.x = Mathf.Lerp(pos.x, CanvasCameraObj.transform.position.x, shindo);
+                    pos.y = Mathf.Lerp(pos.y, CanvasCameraObj.transform.position.y, shindo);
+                    pos.z = Mathf.Lerp(pos.z, CanvasCameraObj.transform.position.z, shindo);
+                    LinkSoundScript.PlayEff(pos, Effnum, 3.0f, scale);
                 }
             };
         }

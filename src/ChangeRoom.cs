@@ -1015,7 +1015,7 @@ namespace NewYearName
 
                 LinkGuiManager.RoomObj[roomNum].transform.Find("E").gameObject.SetActive(true);
                 LinkGuiManager.RoomObj[backRoomNum].transform.Find("D").gameObject.SetActive(true);
-                LinkGuiManager.RoomUIObj[16].transform.Find("-74").gameObject.SetActive(true);
+                LinkGuiManager.RoomUIObj[roomNum].transform.Find("-74").gameObject.SetActive(true);
 
 
                 NazoFlag[f1] = 0;
@@ -1080,7 +1080,7 @@ namespace NewYearName
 
                 LinkGuiManager.RoomObj[roomNum].transform.Find("B").gameObject.SetActive(true);
                 LinkGuiManager.RoomObj[backRoomNum].transform.Find("J").gameObject.SetActive(true);
-                LinkGuiManager.RoomUIObj[23].transform.Find("-59").gameObject.SetActive(true);
+                LinkGuiManager.RoomUIObj[roomNum].transform.Find("-59").gameObject.SetActive(true);
 
                 NazoFlag[f1] = 0;
                 PlayerPrefsSetInt(f1, 0);

@@ -522,18 +522,15 @@ namespace NewYearName
 				{
 					// The scales are 1, 2/3, 1/2 and 1/3 of the native size. Any other a sets no
 					// resolution.
-					float ScreenRate=0.6666667f;
-					SetScreenChange(ScreenRate);
+					SetScreenChange(0.6666667f);
 				}
 				else if(a==2)
 				{
-					float ScreenRate=0.5f;
-					SetScreenChange(ScreenRate);
+					SetScreenChange(0.5f);
 				}
 				else if(a==3)
 				{
-					float ScreenRate=0.33333334f;
-					SetScreenChange(ScreenRate);
+					SetScreenChange(0.33333334f);
 				}					
 			}
 
@@ -558,18 +555,15 @@ namespace NewYearName
 				}
 				else if(a==1)
 				{
-					float ScreenRate=0.6666667f;
-					SetScreenChange(ScreenRate);
+					SetScreenChange(0.6666667f);
 				}
 				else if(a==2)
 				{
-					float ScreenRate=0.5f;
-					SetScreenChange(ScreenRate);
+					SetScreenChange(0.5f);
 				}
 				else if(a==3)
 				{
-					float ScreenRate=0.33333334f;
-					SetScreenChange(ScreenRate);
+					SetScreenChange(0.33333334f);
 				}					
 			}
 

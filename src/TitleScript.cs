@@ -947,34 +947,31 @@ namespace NewYearName
 			}
 
 			//タップやヒント
-			int num=0;
 			// Each counter falls back to its "Bak" key when the main one reads 0, and is then
 			// written to both Debug copies.
-			num = PlayerPrefs.GetInt ("TapCount"+SaveName,0);
-			if(num==0)
+			int tapCount = PlayerPrefs.GetInt ("TapCount"+SaveName,0);
+			if(tapCount==0)
 			{
-				num = PlayerPrefs.GetInt ("TapCountBak"+SaveName,0);
+				tapCount = PlayerPrefs.GetInt ("TapCountBak"+SaveName,0);
 			}
-			PlayerPrefs.SetInt("DebugTapCount"+SaveName,num);
-			PlayerPrefs.SetInt("DebugTapCountBak"+SaveName,num);
+			PlayerPrefs.SetInt("DebugTapCount"+SaveName,tapCount);
+			PlayerPrefs.SetInt("DebugTapCountBak"+SaveName,tapCount);
 
-			int num2=0;
-			num2 = PlayerPrefs.GetInt ("HintCount"+SaveName,0);
-			if(num2==0)
+			int hintCount = PlayerPrefs.GetInt ("HintCount"+SaveName,0);
+			if(hintCount==0)
 			{
-				num2 = PlayerPrefs.GetInt ("HintCountBak"+SaveName,0);
+				hintCount = PlayerPrefs.GetInt ("HintCountBak"+SaveName,0);
 			}
-			PlayerPrefs.SetInt("DebugHintCount"+SaveName,num2);
-			PlayerPrefs.SetInt("DebugHintCountBak"+SaveName,num2);
+			PlayerPrefs.SetInt("DebugHintCount"+SaveName,hintCount);
+			PlayerPrefs.SetInt("DebugHintCountBak"+SaveName,hintCount);
 
-			float num3=0;
-			num3 = PlayerPrefs.GetFloat ("TimeCount"+SaveName,0);
-			if(num3==0)
+			float timeCount = PlayerPrefs.GetFloat ("TimeCount"+SaveName,0);
+			if(timeCount==0)
 			{
-				num3 = PlayerPrefs.GetFloat ("TimeCountBak"+SaveName,0);
+				timeCount = PlayerPrefs.GetFloat ("TimeCountBak"+SaveName,0);
 			}
-			PlayerPrefs.SetFloat("DebugTimeCount"+SaveName,num3);
-			PlayerPrefs.SetFloat("DebugTimeCountBak"+SaveName,num3);
+			PlayerPrefs.SetFloat("DebugTimeCount"+SaveName,timeCount);
+			PlayerPrefs.SetFloat("DebugTimeCountBak"+SaveName,timeCount);
 
 			// SavePlayData 1 makes PushSetteiModoruButton show the Load button, and the save
 			// warning switches to the overwrite text.

@@ -59,24 +59,20 @@ namespace NewYearName
 			// Counts are appended to the current texts, so opening twice without SetLanguage in
 			// between appends them again. LanguageText needs at least four entries.
 			EndPanelObj.SetActive(true);
-			int TapCount = 0;
-			int HintCount = 0;
-			float TimeCount = 0;
-
-			TapCount = PlayerPrefs.GetInt("TapCount" + SaveName, 0);
+			int TapCount = PlayerPrefs.GetInt("TapCount" + SaveName, 0);
 			// A stored zero falls back to the backup key; a zero backup still shows 0.
 			if (TapCount == 0)
 			{
 				TapCount = PlayerPrefs.GetInt("TapCountBak" + SaveName, 0);
 			}
 
-			HintCount = PlayerPrefs.GetInt("HintCount" + SaveName, 0);
+			int HintCount = PlayerPrefs.GetInt("HintCount" + SaveName, 0);
 			if (HintCount == 0)
 			{
 				HintCount = PlayerPrefs.GetInt("HintCountBak" + SaveName, 0);
 			}
 
-			TimeCount = PlayerPrefs.GetFloat("TimeCount" + SaveName, 0);
+			float TimeCount = PlayerPrefs.GetFloat("TimeCount" + SaveName, 0);
 			if (TimeCount == 0)
 			{
 				TimeCount = PlayerPrefs.GetFloat("TimeCountBak" + SaveName, 0);

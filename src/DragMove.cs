@@ -29,7 +29,6 @@ namespace NewYearName
 		{
 			// Scales the object the press raycast hit, which may be a child of this one.
 			GameObject go = eventData.pointerPressRaycast.gameObject;
-			string name = go.name;
 			go.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
 
 		}

@@ -291,13 +291,12 @@ namespace NewYearName
 	    //キャンバスオブジェクトのポジションを出す
 	    Vector2 WorldObjectScreenPosition(Vector2 vp, GameObject ro){
 		    RectTransform CanvasRect = ro.GetComponent<RectTransform> ();
-		    Vector2 ViewportPosition = Vector2.zero;
 		    Vector2 ScreenPosition = Vector2.zero;
 		
 		    // This turns a viewport point (0 to 1) into a position relative to the canvas centre.
 		    // With a 1080×1920 canvas, (0.5, 0.5) gives (0, 0) and (1, 0) gives (540, -960).
-		    ScreenPosition.x = vp.x * CanvasRect.sizeDelta.x - (CanvasRect.sizeDelta.x * 0.5f) - ViewportPosition.x;
-		    ScreenPosition.y = vp.y * CanvasRect.sizeDelta.y - (CanvasRect.sizeDelta.y * 0.5f) - ViewportPosition.y;
+		    ScreenPosition.x = vp.x * CanvasRect.sizeDelta.x - (CanvasRect.sizeDelta.x * 0.5f);
+		    ScreenPosition.y = vp.y * CanvasRect.sizeDelta.y - (CanvasRect.sizeDelta.y * 0.5f);
 		    return ScreenPosition;
 	    }
 	

@@ -1147,11 +1147,10 @@ namespace NewYearName
 
 		IEnumerator CoSetRoomOut(GameObject room, GameObject oldroom, GameObject ui, GameObject go, string RLtag) {
 			int RoomNo = int.Parse (go.name);
-			Vector3 WorldPos = Vector3.zero;
 			// OldA is the room being left, which is the index the zoom-in stored its tap point
 			// under. A room never zoomed into reads the default zero vector. The array has 100
 			// slots, so room indexes must stay below 100.
-			WorldPos = ZoomHitPos [OldA];
+			Vector3 WorldPos = ZoomHitPos [OldA];
 
 			room.transform.SetParent (FrontCanvasObj.transform);
 			room.transform.position = FrontCanvasObj.transform.position;

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests
 {
-	// R12: the room checks that the scene's buttons call.
+	// The room checks that the scene's buttons call.
 	public class ChecksTests : Play
 	{
 		static void Show(int room, params string[] pieces)

@@ -6,7 +6,7 @@ namespace Tests
 {
 	public class EndingTests : Play
 	{
-		// R8: taps and play time count only once the opening text has ended.
+		// Taps and play time count only once the opening text has ended.
 		[Fact]
 		public void TapsAndTimeAreCountedAfterTheOpening()
 		{
@@ -23,7 +23,7 @@ namespace Tests
 			Assert.Equal(time, PlayerPrefs.GetFloat(Key("TimeCount"), 0));
 		}
 
-		// R9: Escape shows the quit overlay; a second one within it goes to NYInter.
+		// Escape shows the quit overlay; a second one within it goes to NYInter.
 		[Fact]
 		public void BackKeyLeavesOnlyOnASecondPressWithinTheOverlay()
 		{
@@ -48,7 +48,7 @@ namespace Tests
 			Assert.Equal("NYInter", Player.Scene);
 		}
 
-		// R11: the door opens with item 16, the ending text runs and the end panel shows the
+		// The door opens with item 16, the ending text runs and the end panel shows the
 		// counts; the review button opens the store and the back button leaves through NYInter.
 		[Fact]
 		public void TheDoorOpensTheEnding()
@@ -74,7 +74,7 @@ namespace Tests
 			Assert.Equal("NYInter", Player.Scene);
 		}
 
-		// R10: a failed video during the ending goes back instead of showing the notice.
+		// A failed video during the ending goes back instead of showing the notice.
 		[Fact]
 		public void AFailedVideoDuringTheEndingLeaves()
 		{

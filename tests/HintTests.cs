@@ -5,7 +5,6 @@ namespace Tests
 {
 	public class HintTests : Play
 	{
-		// R7
 		[Fact]
 		public void AHintOpensOnTheFirstUnsolvedPuzzleInTheSavedLanguage()
 		{
@@ -54,7 +53,7 @@ namespace Tests
 			Assert.Equal("Tap : 1", Text("TapText"));
 		}
 
-		// R7 on a phone and R10: the hint goes through the ad, and the stand-in's failed video
+		// On a phone the hint goes through the ad, and the stand-in's failed video
 		// shows the notice; closing it lets taps count again.
 		[Theory]
 		[InlineData(NetworkReachability.ReachableViaLocalAreaNetwork)]

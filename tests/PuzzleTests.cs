@@ -3,7 +3,6 @@ using Xunit;
 
 namespace Tests
 {
-	// R6
 	public class PuzzleTests : Play
 	{
 		[Fact]

@@ -8,7 +8,7 @@ namespace Tests
 {
 	public class RoomTests : Play
 	{
-		// T2 and R1: a new game from the title, through the opening text.
+		// A new game from the title, through the opening text.
 		[Fact]
 		public void NewGameStartsInRoomZeroAfterTheOpeningText()
 		{
@@ -33,7 +33,7 @@ namespace Tests
 			Assert.Equal(0, Saved("NazoFlag3"));
 		}
 
-		// R1: continue brings back flags, items and counts.
+		// Continue brings back flags, items and counts.
 		[Fact]
 		public void ContinueRestoresTheSavedGame()
 		{
@@ -51,7 +51,7 @@ namespace Tests
 			Assert.Equal("Hint : 2", Text("HintText"));
 		}
 
-		// R2: every transition ends with only the new room and its UI shown, and saves it.
+		// Every transition ends with only the new room and its UI shown, and saves it.
 		[Theory]
 		[InlineData(0, "1", "R")]
 		[InlineData(0, "3", "L")]
@@ -71,7 +71,7 @@ namespace Tests
 			Assert.True(Gui.isMove);
 		}
 
-		// R3: a code that gives an item puts it in the first empty slot.
+		// A code that gives an item puts it in the first empty slot.
 		[Fact]
 		public void TakingAnItemFillsTheFirstEmptySlot()
 		{
@@ -123,7 +123,7 @@ namespace Tests
 			Assert.True(Gui.RoomObj[1].activeSelf);
 		}
 
-		// R4: a code that needs an item runs only with it selected, and uses it up.
+		// A code that needs an item runs only with it selected, and uses it up.
 		[Fact]
 		public void UsingAnItemNeedsItSelected()
 		{
@@ -144,7 +144,7 @@ namespace Tests
 			Assert.True(Piece(4, "B").activeSelf);
 		}
 
-		// R5: the room shows what the saved flags say, for every flag at once too.
+		// The room shows what the saved flags say, for every flag at once too.
 		[Fact]
 		public void FlagsShowAndHideTheRoomsObjects()
 		{

@@ -6,7 +6,6 @@ namespace Tests
 {
 	public class StartTests : Play
 	{
-		// R13
 		[Fact]
 		public void WideScreenInsetsThePanels()
 		{
@@ -30,7 +29,7 @@ namespace Tests
 			Assert.False(Shown("BGImage"));
 		}
 
-		// R14: the pressed object grows and is restored on the click or at the end of a drag.
+		// The pressed object grows and is restored on the click or at the end of a drag.
 		[Theory]
 		[InlineData("1", false, 1)]
 		[InlineData("1", true, 0)]

@@ -6,7 +6,7 @@ namespace Tests
 {
 	public class TitleTests : Play
 	{
-		// T1: the saved choices come back on their buttons and texts.
+		// The saved choices come back on their buttons and texts.
 		[Fact]
 		public void TitleShowsTheSavedChoices()
 		{
@@ -40,7 +40,6 @@ namespace Tests
 			Assert.True(Shown("NewGameButtonObj"));
 		}
 
-		// T3
 		[Fact]
 		public void SettingsSaveLanguageMusicResolutionAndColor()
 		{
@@ -67,7 +66,7 @@ namespace Tests
 			Assert.False(Shown("SetteiMenuObj"));
 		}
 
-		// T4: the save slot keeps a copy of the progress that a later load brings back.
+		// The save slot keeps a copy of the progress that a later load brings back.
 		[Fact]
 		public void SaveSlotCopiesProgressAndLoadsItInTheRoom()
 		{
@@ -98,7 +97,6 @@ namespace Tests
 			Assert.Equal("Hint : 4", Text("HintText"));
 		}
 
-		// T5
 		[Fact]
 		public void DeleteAllWipesTheSaveAndQuits()
 		{
@@ -115,7 +113,7 @@ namespace Tests
 			Assert.Equal(-1, PlayerPrefs.GetInt("Language", -1));
 		}
 
-		// T6: Escape backs out one level at a time; at the top it quits only on a second press
+		// Escape backs out one level at a time; at the top it quits only on a second press
 		// within the overlay's three seconds.
 		[Fact]
 		public void BackKeyBacksOutOneLevelAtATime()
@@ -152,7 +150,6 @@ namespace Tests
 			Assert.True(Player.QuitRequested);
 		}
 
-		// T7
 		[Fact]
 		public void HowToPlayPagesThroughTwoPages()
 		{
@@ -176,7 +173,7 @@ namespace Tests
 			Assert.True(Shown("StartMenuObj"));
 		}
 
-		// T8: the extra game's scene is not part of this code, so the title stays.
+		// The extra game's scene is not part of this code, so the title stays.
 		[Fact]
 		public void ExtraGamePanelOpensAndItsSceneIsMissing()
 		{
@@ -190,7 +187,6 @@ namespace Tests
 			Assert.Equal("NYTitle", Player.Scene);
 		}
 
-		// T9
 		[Theory]
 		[InlineData(RuntimePlatform.Android, "play.google.com")]
 		[InlineData(RuntimePlatform.IPhonePlayer, "itunes.apple.com")]
@@ -202,7 +198,6 @@ namespace Tests
 			Assert.Contains(store, Assert.Single(Player.OpenedUrls));
 		}
 
-		// I1
 		[Fact]
 		public void InterstitialLeadsBackToTheTitle()
 		{
